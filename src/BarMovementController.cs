@@ -12,6 +12,7 @@ public class BarMovementController : MonoBehaviour
 
   private float yUpperScreenBound;
   private float yLowerScreenBound;
+  private bool isUpperBar;
 
   /**
    * Script to affect to bar, needs:
@@ -26,6 +27,8 @@ public class BarMovementController : MonoBehaviour
     // Bounds are read once in Start, so the bound objects must already be placed when this runs.
     yUpperScreenBound = upperScreenBound.position.y;
     yLowerScreenBound = lowerScreenBound.position.y;
+    // A bar keeps the half it starts in, so a move that would cross the middle is clamped back.
+    isUpperBar = transform.position.y >= 0;
   }
 
   void Update()
@@ -47,20 +50,21 @@ public class BarMovementController : MonoBehaviour
     float distanceUpperBumper = Vector2.Distance(currentPosition, upperBumper.position);
     float yClamped = 0;
 
-    // Bars above y 0 are limited to the upper half and bars below it to the lower half, so a bar
-    // never crosses the middle.
-    if (currentPosition.y >= 0) // if upper object
+    // Bars that start above y 0 are limited to the upper half and bars below it to the lower half,
+    // so a bar never crosses the middle.
+    if (isUpperBar) // if upper object
     {
       // The bumper distance is added before clamping so the bumper edge, not the pivot, meets the
-      // bound; for example, at y 3 with a bumper 1 away and a bound at 4, the bar stops at 3.
-      yClamped = Mathf.Clamp(currentPosition.y + distanceUpperBumper, 0, yUpperScreenBound);
+      // bound; for example, at y 3 with a bumper 1 away and a bound at 4, the bar stops at 3. The
+      // low end is twice the distance, so the far bumper edge stops at the middle.
+      yClamped = Mathf.Clamp(currentPosition.y + distanceUpperBumper, 2 * distanceUpperBumper, yUpperScreenBound);
       yClamped -= distanceUpperBumper;  // the distance is added due to the position of the pivot
     }
-    else if (currentPosition.y < 0) // if lower object
+    else // if lower object
     {
       // The lower case reuses the upper bumper distance, so both bumpers are taken to be equally
       // far from the pivot.
-      yClamped = Mathf.Clamp(currentPosition.y - distanceUpperBumper, yLowerScreenBound, 0);
+      yClamped = Mathf.Clamp(currentPosition.y - distanceUpperBumper, yLowerScreenBound, -2 * distanceUpperBumper);
       yClamped += distanceUpperBumper;
     }
 

@@ -35,11 +35,13 @@ public class FieldTests
   }
 
   [Fact]
-  public void LeftTouchMovesBar1UpUntilItsBumperMeetsTheUpperBound()
+  public void TouchesMoveEachBarUntilItsBumpersMeetTheBoundOrTheMiddle()
   {
     AssertAt(-6, 2.4f, Run("touch 100 300 Moved 0 20", 1, "bar1"));
     AssertAt(6, -2, field["bar2"].transform.position);
     AssertAt(-6, 4, Run("touch 100 300 Moved 0 20", 10, "bar1"));
+    AssertAt(-6, 1, Run("touch 100 300 Moved 0 -20", 10, "bar1"));
+    AssertAt(6, -1, Run("touch 600 300 Moved 0 150", 1, "bar2"));
   }
 
   [Fact]
