@@ -12,8 +12,7 @@ public class KeepFixedX : MonoBehaviour
 
   void Update()
   {
-    // Clamping to one value always gives initialX, so x is pinned every frame while y stays free.
-    float clampedX = Mathf.Clamp(initialX, initialX, initialX);
-    transform.position = new Vector2(clampedX, transform.position.y);
+    // x is pinned to initialX every frame while y stays free.
+    transform.position = new Vector2(initialX, transform.position.y);
   }
 }
