@@ -33,14 +33,14 @@ public class AdaptToScreenSize : MonoBehaviour {
     boxCollider = GetComponent<BoxCollider2D>();
     cam = Camera.main;
 
-    GetScreenWidthOrHeight();
+    FitWidthOrHeightToScreen();
 	}
 	
 	void Update () {
   }
 
   // Set the width or the height of our wall depending on the orientation.
-  private void GetScreenWidthOrHeight()
+  private void FitWidthOrHeightToScreen()
   {
     float camWidth, camHeight;
 
